@@ -136,8 +136,11 @@ namespace WebApplication1
             LinkButton linkButton = (LinkButton)sender;
             string cText = linkButton.CommandArgument;
             // Store the category before binding so the next page change reuses it; an empty
-            // CommandArgument clears the filter.
+            // CommandArgument clears the filter. The new category starts at its first page, as a
+            // page past its last row would show no rows and no pager.
             hdnText.Value = cText;
+            DataPager pager = lvCustomers.FindControl("DataPager1") as DataPager;
+            pager.SetPageProperties(0, pager.PageSize, false);
             BindListView(cText);
         }
 

@@ -57,7 +57,10 @@ namespace WebApplication1.Tests
             Assert.Equal(new[] { "محصول3", "محصول4" }, Products(await Click(first, PagerLink(first, "2"))));
 
             var cat1 = await Click(first, "lnkCat1");
-            Assert.Equal(new[] { "محصول7" }, Products(await Click(cat1, PagerLink(cat1, "2"))));
+            var cat1Page2 = await Click(cat1, PagerLink(cat1, "2"));
+            Assert.Equal(new[] { "محصول7" }, Products(cat1Page2));
+            // Another category starts at its first page, not at Cat1's second.
+            Assert.Equal(new[] { "محصول2", "محصول3" }, Products(await Click(cat1Page2, "lnkCat3")));
         }
 
         [Fact]
