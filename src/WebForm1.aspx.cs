@@ -124,8 +124,7 @@ namespace WebApplication1
             // filtered one.
             if (hdnText.Value != "")
             {
-                string sText = hdnText.Value.ToString();
-                BindListView(sText);
+                BindListView(hdnText.Value);
             }
             else { BindListView(""); }
         }
